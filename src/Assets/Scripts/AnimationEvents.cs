@@ -1,0 +1,18 @@
+using Mirror;
+using UnityEngine;
+
+public class AnimationEvents : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+}
