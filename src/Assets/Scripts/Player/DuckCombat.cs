@@ -4,7 +4,7 @@ using UnityEngine.InputSystem;
 
 public class DuckCombat : Combat
 {
-    [SerializeField] LayerMask playerLayer = 6;
+    [SerializeField] LayerMask playerLayer = 1 << 6;
     [SerializeField] Transform StillCollider;
 
     [Header("Still Attack")]

@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+using Mirror;
+
+public class CustomNetworkManager : NetworkManager
+{
+    public List<NetworkGamePlayer> GamePlayers { get; } = new List<NetworkGamePlayer>();
+}
