@@ -1,4 +1,4 @@
-// Stand-in for Mirror: one host, no weaving; commands and RPCs run in place, as a host runs them for its own objects.
+// Stand-in for Mirror: one host, no weaving; commands and RPCs run in place, as on a host.
 using System;
 using System.Linq;
 using UnityEngine;

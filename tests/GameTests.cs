@@ -39,6 +39,10 @@ public class GameTests
         GameObject.Frame(1);
         InputAction.Send("Attack1", true);
         Assert.Equal("80", Health(rival));
+        var log = new System.IO.StringWriter();
+        System.Console.SetOut(log);
+        rival.GetComponent<Combat>().RpcAttackStill();
+        Assert.Contains("Duck 2 plays AttackStill", log.ToString());
     }
 
     [Fact]

@@ -35,17 +35,15 @@ public class DamageHandler : NetworkBehaviour, IDamageable
 
 
     [ClientRpc]
-    void RpcTakeDamage(float dmg)
+    void RpcTakeDamage(float health)
     {
-        currentHealth -= dmg;
-        
         if (hasAuthority)
         {
             Debug.Log("ouchy");
             animHandler.TakeDamage();
         }
 
-        playerUI.UpdateHealthUI(currentHealth);
+        playerUI.UpdateHealthUI(health);
     }
 
     [ClientRpc]
@@ -92,7 +90,8 @@ public class DamageHandler : NetworkBehaviour, IDamageable
     {
         if (!NetworkServer.active) return;
 
-        RpcTakeDamage(dmg);
+        currentHealth -= dmg;
+        RpcTakeDamage(currentHealth);
     }
 
     [Server]

@@ -14,7 +14,7 @@ public class DuckCombat : Combat
 
     public override void AttackStill()
     {
-        if (!hasAuthority) return;
+        if (!hasAuthority) { GetComponent<PlayerAnimationHandler>().AttackStill(); return; }
 
         Debug.Log("i attacked");
 
