@@ -35,7 +35,7 @@ public class Combat : NetworkBehaviour
 
         Controls.Player.Attack1.performed += ctx => Attack1(dirRep);
         Controls.Player.Direction.performed += ctx => Direction(ctx.ReadValue<Vector2>());
-        Controls.Player.Direction.canceled += ctx => Direction(new Vector2(0f, 0f) );
+        Controls.Player.Direction.canceled += ctx => Direction(Vector2.zero);
     }
 
     [Client]

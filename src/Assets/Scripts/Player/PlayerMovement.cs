@@ -13,7 +13,7 @@ public class PlayerMovement : NetworkBehaviour
     public override void OnStartAuthority()
     {
         controls.Player.Direction.performed += ctx => direction = ctx.ReadValue<Vector2>();
-        controls.Player.Direction.canceled += ctx => direction = new Vector2(0f, 0f);
+        controls.Player.Direction.canceled += ctx => direction = Vector2.zero;
     }
 
     void Update()
